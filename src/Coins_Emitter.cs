@@ -1,0 +1,54 @@
+using UnityEngine;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+
+[Serializable]
+public class Coins_Emitter : MonoBehaviour
+{
+	public GameObject[] money;
+	public int moneyQTY = 3;
+	public float Interval = 1f;
+
+	public int IntervalA = 1;
+	public int IntervalB = 2;
+	
+	public virtual IEnumerator Start()
+	{
+		yield return new WaitForSeconds(Interval);
+		StartCoroutine(Emitter());
+	}
+	
+	public virtual void Update()
+	{
+		// Game mode 4 removes the emitter's parent, ending emission.
+		if (Controller.gameMode == 4)
+			Destroy(transform.parent.gameObject);
+	}
+	
+	public virtual IEnumerator Emitter()
+	{
+		while (true)
+		{
+			// The integer Range excludes moneyQTY, so indices run 0..moneyQTY-1. moneyQTY must not
+			// exceed money.Length.
+			GameObject clone = (GameObject)(Instantiate(money[UnityEngine.Random.Range(0, moneyQTY)]));
+			 // The coin takes the emitter's x and z but keeps the prefab's own y.
+			 float RecordVector = (transform.position.x);
+			Vector3 ObjectPositionRecord = (clone.transform.position);
+			RecordVector = ((float)RecordVector);
+			ObjectPositionRecord.x = RecordVector;
+			clone.transform.position = ObjectPositionRecord;
+
+			float RecordVector2 = (transform.position.z);
+			Vector3 ObjectPositionRecord2 = (clone.transform.position);
+			RecordVector2 = ((float)RecordVector2);
+			ObjectPositionRecord2.z = RecordVector2;
+			clone.transform.position = ObjectPositionRecord2;
+		
+		// The integer Range excludes IntervalB, so the defaults 1 and 2 always wait exactly 1 s.
+		yield return new WaitForSeconds((float)UnityEngine.Random.Range(IntervalA, IntervalB));
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class Coins_Trigger : MonoBehaviour
+{
+    /// <summary>
+    /// The coin falls under physics for two seconds, then keeps still and acts only as a trigger.
+    /// </summary>
+    public virtual IEnumerator Start()
+    {
+        yield return new WaitForSeconds(2);
+        UnityEngine.Object.Destroy(rigidbody);
+        collider.isTrigger = true;
+    }
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        bool h = true;
+
+        // Scores only while the player is mid-jump.
+        if (other.tag == "Player" && Player_Handle.jumping == h)
+        {
+            other.SendMessage("Score", SendMessageOptions.DontRequireReceiver);
+            UnityEngine.Object.Destroy(gameObject);
+        }
+    }
+}

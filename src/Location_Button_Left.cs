@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Location_Button_Left : MonoBehaviour
+{
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ScoreTable_Info_HighSpeed : MonoBehaviour {
+
+	public 	float 			native_width = 1920;     
+	public 	float 			native_height = 1080;  
+	public 	float 			xPositionPortrait = 1;
+	public 	float			yPositionPortrait = 1;
+	public 	float 			xSizePortrait = 1;
+	public 	float 			ySizePortrait = 1;
+	public 	float 			xPositionLandScape = 1;
+	public 	float			yPositionLandScape = 1;
+	public 	float 			xSizeLandScape = 1;
+	public 	float 			ySizeLandScape = 1;
+	public 	GUISkin 		guiSkin;  
+	public 	GUIStyle 		style_1; 
+	public 	int		 		depth = 1;
+	public	string			text;
+	public	float			textCount;
+
+	public void OnGUI () 
+	{	
+		GUI.depth = depth; 
+		GUI.skin = guiSkin; 
+		
+		float factorY = Screen.width / native_width  ;
+        float factorX = Screen.height / native_height ;
+        GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (factorY, factorX, 1)); 
+		
+		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeLeft  || Screen.orientation == ScreenOrientation.LandscapeRight)
+			GUI.Box (new Rect	(xPositionLandScape, 
+							yPositionLandScape, 
+							xSizeLandScape, 
+							ySizeLandScape), 
+							text, 
+							style_1); 
+		
+		else 
+			GUI.Box (new Rect	(xPositionPortrait, 
+								yPositionPortrait, 
+								xSizePortrait, 
+								ySizePortrait), 
+								text, 
+								style_1); 
+	}
+	
+	public void Update () 
+	{	
+		// Same catch-up rule as distance: jump to 800 below the top speed when more than 1000
+		// behind.
+		if (!(textCount >= Controller.highSpeed - 1000)) {
+			textCount = Controller.highSpeed - 800 ;
+		}
+
+		if (!(textCount >= Controller.highSpeed)) {
+			// Counts up 300 per second; the final step may exceed the top speed slightly.
+			textCount += 300 * Time.deltaTime;
+		}
+
+		text = textCount.ToString("F0");
+	}
+		
+	public void Main () {}
+}

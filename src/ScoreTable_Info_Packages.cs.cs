@@ -1,0 +1,56 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ScoreTable_Info_Packages : MonoBehaviour {
+
+	public 	float 			native_width = 1920;     
+	public 	float 			native_height = 1080;  
+	public 	float 			xPositionPortrait = 1;
+	public 	float			yPositionPortrait = 1;
+	public 	float 			xSizePortrait = 1;
+	public 	float 			ySizePortrait = 1;
+	public 	float 			xPositionLandScape = 1;
+	public 	float			yPositionLandScape = 1;
+	public 	float 			xSizeLandScape = 1;
+	public 	float 			ySizeLandScape = 1;
+	public 	GUISkin 		guiSkin;  
+	public 	GUIStyle 		style_1; 
+	public 	int		 		depth = 1;
+	public	string			text;
+
+	public void OnGUI () 
+	{	
+		GUI.depth = depth; 
+		GUI.skin = guiSkin; 
+		
+		float factorY = Screen.width / native_width  ;
+        float factorX = Screen.height / native_height ;
+        GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (factorY, factorX, 1)); 
+		
+		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeLeft  || Screen.orientation == ScreenOrientation.LandscapeRight){
+			// Acts as a clickable label that forwards "Button" to this object; text is left as set
+			// in the inspector.
+			if (GUI.Button (new Rect	(xPositionLandScape, 
+							yPositionLandScape, 
+							xSizeLandScape, 
+							ySizeLandScape), 
+							text, 
+							style_1)) SendMessage ("Button", SendMessageOptions.DontRequireReceiver ) ;
+		}
+		
+		else { 
+			if (GUI.Button (new Rect	(xPositionPortrait, 
+								yPositionPortrait, 
+								xSizePortrait, 
+								ySizePortrait), 
+								text, 
+								style_1)) SendMessage ("Button", SendMessageOptions.DontRequireReceiver ) ;
+		}
+	}
+	
+	public void Update () 
+	{
+	}
+		
+	public void Main () {}
+}
