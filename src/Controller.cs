@@ -26,11 +26,9 @@ public class Controller : MonoBehaviour {
 	public static bool complete;
 	public static bool crashed;
 	public static bool giro;
-	public static bool isPaused;
 	public static bool magnet;
 	public static bool paused;
 	public static bool showingQuestion;
-	public static bool siren;
 	public static bool timesUp;
 
 	public static int level01 = 1, level02, level03, level04, level05, level06;

@@ -32,7 +32,7 @@ public class GamePlayController : MonoBehaviour
         // here.
         Controller.complete = false;
         Controller.crashed = false;
-        Controller.isPaused = false;
+        Controller.paused = false;
         Controller.canPlay = false;
         Controller.magnet = false;
         Controller.timesUp = false;

@@ -87,6 +87,7 @@ public class Player : MonoBehaviour {
 	Instantiate (message_Score_S);
 	audio.PlayOneShot(overTakeSound);
 	Controller.score = Controller.score = Controller.score + (100 * Controller.times);
+	Controller.overtakes++;
 	}
 	
 	public Camera cameraObject;

@@ -269,6 +269,7 @@ public class Player_Handle : MonoBehaviour
 		// canPlay is cleared first so input, jumps and driving stop at once.
 		Controller.canPlay = false;
 		crashed = true;
+		Controller.crashed = true;
 		base.audio.Stop();
 		base.audio.PlayOneShot(audio_crash);
 		player_Object.animation.Play("Player_Crash");
@@ -279,7 +280,7 @@ public class Player_Handle : MonoBehaviour
 		
 	}
 	
-	public virtual IEnumerator Fall()
+	public virtual IEnumerator FallUpDown()
 	{
 		// The canPlay guard stops a fall after a crash or finish from playing again or adding a
 		// second score table.
@@ -287,6 +288,7 @@ public class Player_Handle : MonoBehaviour
 		{
 			Controller.canPlay = false;
 			crashed = true;
+			Controller.crashed = true;
 			base.audio.Stop();
 			base.audio.PlayOneShot(audio_fall);
 			player_Object.animation.Play("Player_Crash");

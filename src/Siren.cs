@@ -7,13 +7,13 @@ public class Siren : MonoBehaviour
     public virtual void Update()
     {
         bool YES = true;
-        // Shows or hides the renderer each frame from Controller.siren.
-        if (Controller.siren == false)
+        // Shows or hides the renderer each frame from Controller.giro.
+        if (Controller.giro == false)
         {
             renderer.enabled = false;
         }
 
-        if (Controller.siren == YES)
+        if (Controller.giro == YES)
         {
             renderer.enabled = true;
         }
