@@ -219,7 +219,7 @@ public static class Scenes
         return table;
     }
 
-    static GameObject Hud(GameObject scoreTable, GameObject loading)
+    static GameObject Hud(GameObject scoreTable)
     {
         var hud = GameObject.Prefab("GUI");
         var timer = Place(Make<Timer>("Timer", hud));
@@ -232,10 +232,6 @@ public static class Scenes
         Tap(Make<Button_Jump>("Button_Jump", hud));
         Place(Sound<Button_Giro>("Button_Giro", hud));
         Place(Sound<Button_Shoot>("Button_Shoot", hud));
-        var pause = Make<Pause>("Pause", hud);
-        pause.pause = GameObject.Prefab("PauseMenu");
-        Tap(Sound<Pause_Button_Play>("Pause_Play", pause.pause));
-        Tap(Sound<Pause_Button_Home>("Pause_Home", pause.pause)).loading_home = loading;
         return hud;
     }
 
@@ -253,7 +249,12 @@ public static class Scenes
     {
         Start();
         GameObject loading = Loading(), next = ScoreTable(true, loading), restart = ScoreTable(false, loading);
-        Make<GamePlayController>("GamePlayController").gui = Hud(next, loading);
+        Make<GamePlayController>("GamePlayController").gui = Hud(next);
+        // Pause runs from the start of the level: it holds Time.timeScale to the paused flag.
+        var pause = Make<Pause>("Pause");
+        pause.pause = GameObject.Prefab("PauseMenu");
+        Tap(Sound<Pause_Button_Play>("Pause_Play", pause.pause));
+        Tap(Sound<Pause_Button_Home>("Pause_Home", pause.pause)).loading_home = loading;
 
         var player = Obj("Player");
         player.tag = "Player";

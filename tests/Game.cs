@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -7,8 +6,8 @@ using UnityEngine;
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from a clean engine, no saved values and the game's static state as it was
-/// when the program started.
+/// Each test starts from a clean engine, no saved values, the game's static state as it was when the
+/// program started, and the example's scenes registered.
 /// </summary>
 public abstract class Game
 {
@@ -23,5 +22,38 @@ public abstract class Game
         PlayerPrefs.DeleteAll();
         Physics.gravity = new Vector3(0, -9.81f, 0);
         AudioListener.volume = 1;
+        Scenes.Register();
+    }
+
+    protected static GameObject Find(string name) => GameObject.Find(name);
+    protected static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+    protected static void Load(string scene)
+    {
+        Application.LoadLevel(scene);
+        Engine.Frame();
+    }
+
+    /// <summary>The level loaded, its 6 s passed and the first tap given: the round is on.</summary>
+    protected static GameObject StartRound()
+    {
+        Load("Level");
+        Engine.Run(6.1f);
+        Engine.Tap(960, 540);
+        Engine.Frame();
+        return Find("Player");
+    }
+
+    /// <summary>The player's collider touches the named object.</summary>
+    protected static void Touch(string name, string message = "OnTriggerEnter") =>
+        Find(name).SendMessage(message, Find("Player").GetComponent<Collider>());
+
+    protected static void Swipe(float fromY, float toY)
+    {
+        Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(500, fromY) } };
+        Engine.Frame();
+        Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(500, toY) } };
+        Engine.Frame();
+        Input.touches = new Touch[0];
     }
 }
