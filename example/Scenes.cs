@@ -307,8 +307,8 @@ public static class Scenes
 
         // Pickups and obstacles ahead on the road; the coins spawned by the emitters spin.
         GameObject coin = Block<Coins_Trigger>("Coin_Prefab", true), together = Block<Coins_Trigger_Together>("Coins_Together", true);
-        Add<RotateObjects>(coin).angle = "Y";
-        var timePickup = Prefab<RotateObjects>("Time_Pickup");
+        var timePickup = GameObject.Prefab("Time_Pickup");
+        foreach (var spinning in new[] { coin, together, timePickup }) Add<RotateObjects>(spinning).angle = "Y";
         Block<Coins_Trigger>("Coin").transform.position = new Vector3(0, 1, 60);
         Block<CollisionDown>("Block_Down").transform.position = new Vector3(-3, 0, 300);
         Block<CollisionDown_Bomb>("Bomb").transform.position = new Vector3(3, 0, 300);

@@ -23,6 +23,7 @@ public abstract class Game
         Physics.gravity = new Vector3(0, -9.81f, 0);
         AudioListener.volume = 1;
         Scenes.Register();
+        Random.InitState(1);
     }
 
     protected static GameObject Find(string name) => GameObject.Find(name);
