@@ -103,13 +103,13 @@ public class PickupTests : Game
     }
 
     [Fact]
-    public void RandomAppearRemovesAboutTwoInNine()
+    public void RoadBlockEmittersPlaceABlockThatAppearsSevenTimesInNine()
     {
         Load("Level");
-        var roadBlock = Get<RoadBlock_Emitter>("RoadBlock_Emitter").roadblock[0];
-        Application.LoadLevel("Empty");
-        for (int i = 0; i < 90; i++) Object.Instantiate(roadBlock);
+        var emitter = Find("RoadBlock_Emitter");
+        for (int i = 0; i < 90; i++) Object.Instantiate(emitter);
         Engine.Frame();
+        Assert.Equal(250, Find("RoadBlock(Clone)").transform.position.z, 0);
         Assert.InRange(Count("RoadBlock(Clone)"), 55, 85);
     }
 
