@@ -109,7 +109,7 @@ public class PickupTests : Game
         var emitter = Find("RoadBlock_Emitter");
         for (int i = 0; i < 90; i++) Object.Instantiate(emitter);
         Engine.Frame();
-        Assert.Equal(250, Find("RoadBlock(Clone)").transform.position.z, 0);
+        Assert.InRange(Find("RoadBlock(Clone)").transform.position.z, 250, 251);
         Assert.InRange(Count("RoadBlock(Clone)"), 55, 85);
     }
 
