@@ -56,7 +56,7 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        /// <summary>Runs frames over a span of game-independent seconds.</summary>
+        /// <summary>Runs frames of the given length over a span of seconds.</summary>
         public static void Run(float seconds, float step = 1 / 30f)
         {
             for (float t = 0; t < seconds - 1e-4f; t += step) Frame(step);

@@ -57,13 +57,12 @@ namespace UnityEngine
             return copy;
         }
 
-        // Serialized fields are copied; references into the copied hierarchy point at the copies.
+        // Public fields are copied; references into the copied hierarchy point at the copies.
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
             for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized) continue;
                     object value = f.GetValue(from);
                     if (value is Object o && map.TryGetValue(o, out var mapped)) value = mapped;
                     else if (value is Object[] array && f.FieldType.IsArray)
