@@ -45,7 +45,7 @@ namespace UnityEngine
             foreach (var r in routines.ToArray())
             {
                 if (!Alive(r.owner)) routines.Remove(r);
-                else if (frame >= r.wakeFrame && now + 1e-6 >= r.wakeAt && routines.Contains(r)) Step(r);
+                else if (frame >= r.wakeFrame && now + 1e-6 >= r.wakeAt) Step(r);
             }
             Send("LateUpdate");
             GUI.texts.Clear();
@@ -85,7 +85,7 @@ namespace UnityEngine
             Frame();
         }
 
-        /// <summary>Empties the scene and stops every coroutine; game time, input and screen start anew.</summary>
+        /// <summary>Empties the scene and stops every coroutine; game time, input, screen, gravity and volume start anew.</summary>
         public static void Reset()
         {
             ClearScene();
@@ -95,6 +95,8 @@ namespace UnityEngine
             Screen.width = 1920;
             Screen.height = 1080;
             Screen.orientation = ScreenOrientation.LandscapeLeft;
+            Physics.gravity = new Vector3(0, -9.81f, 0);
+            AudioListener.volume = 1;
             Application.loadedLevelName = null;
             Application.quit = false;
         }

@@ -20,8 +20,6 @@ public abstract class Game
         foreach (var (field, value) in statics) field.SetValue(null, value);
         Engine.Reset();
         PlayerPrefs.DeleteAll();
-        Physics.gravity = new Vector3(0, -9.81f, 0);
-        AudioListener.volume = 1;
         Scenes.Register();
         Random.InitState(1);
     }
