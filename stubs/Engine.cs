@@ -321,21 +321,25 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static string FilePath => Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        static Dictionary<string, int> saved;
 
-        static Dictionary<string, int> Load() => File.Exists(FilePath)
+        static Dictionary<string, int> Saved => saved ??= File.Exists(FilePath)
             ? File.ReadAllLines(FilePath).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
             : new Dictionary<string, int>();
 
-        public static int GetInt(string key, int defaultValue = 0) => Load().TryGetValue(key, out int v) ? v : defaultValue;
+        public static int GetInt(string key, int defaultValue = 0) => Saved.TryGetValue(key, out int v) ? v : defaultValue;
 
         public static void SetInt(string key, int value)
         {
-            var all = Load();
-            all[key] = value;
-            File.WriteAllLines(FilePath, all.Select(p => p.Key + "=" + p.Value));
+            Saved[key] = value;
+            File.WriteAllLines(FilePath, Saved.Select(p => p.Key + "=" + p.Value));
         }
 
         /// <summary>Host call: starts from no saved values.</summary>
-        public static void DeleteAll() => File.Delete(FilePath);
+        public static void DeleteAll()
+        {
+            saved = null;
+            File.Delete(FilePath);
+        }
     }
 }
