@@ -40,6 +40,7 @@ public class GamePlayController : MonoBehaviour
         Controller.distance = 0;
         Controller.highSpeed = 0;
         Controller.total = 0;
+        Controller.overtakes = 0;
 
         Player_Handle.fall = false;
         Player_Handle.crashed = false;

@@ -48,6 +48,7 @@ public class Pause_Button_Home : MonoBehaviour {
 		Controller.paused = false ;
 		
 		Time.timeScale = 1 ;
+		AudioListener.volume = 1 ;
 		Instantiate (loading_home) ;
 	}
 	
@@ -70,6 +71,9 @@ public class Pause_Button_Play : MonoBehaviour {
 	
 	public void Update () {
 		if (Input.GetKeyUp(KeyCode.Escape)) {
+			Controller.paused = false ;
+			Time.timeScale = 1 ;
+			AudioListener.volume = 1 ;
 			Application.LoadLevel ("MainMenu") ;
 		}
 	}

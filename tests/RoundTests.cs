@@ -7,11 +7,11 @@ public class RoundTests : Game
     public void TheRoundStartsOnTheFirstTapAfterSixSeconds()
     {
         Controller.crashed = Controller.timesUp = Controller.paused = true;
-        Controller.score = 99;
+        Controller.score = Controller.overtakes = 99;
         Controller.Player = 4;
         Load("Level");
         Assert.False(Controller.crashed || Controller.timesUp || Controller.paused);
-        Assert.Equal(0, Controller.score);
+        Assert.Equal(0, Controller.score + Controller.overtakes);
         Assert.Equal(60, Controller.time);
         Assert.Equal(-20, Physics.gravity.y);
         Assert.Same(Find("Player").transform, Find("Player_Object").transform.parent);
@@ -334,6 +334,7 @@ public class RoundTests : Game
         Scenes.TapOn("Pause_Home");
         Assert.False(Controller.paused);
         Assert.Equal(1, Time.timeScale);
+        Assert.Equal(1, AudioListener.volume);
         Assert.NotNull(Find("Loading(Clone)"));
     }
 
@@ -344,6 +345,9 @@ public class RoundTests : Game
         Engine.Press(KeyCode.Escape);
         Engine.Press(KeyCode.Escape);
         Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.False(Controller.paused);
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(1, AudioListener.volume);
         StartRound();
         Assert.True(Controller.canPlay);
         Assert.Equal(1, Time.timeScale);
