@@ -28,9 +28,15 @@ namespace UnityEngine
             public int wakeFrame;
         }
 
-        /// <summary>Runs one frame: Start for new scripts, then FixedUpdate, Update, due coroutines, LateUpdate, OnGUI.</summary>
+        /// <summary>Runs one frame: a level asked for is loaded, then Start for new scripts, FixedUpdate, Update, due coroutines, LateUpdate, OnGUI.</summary>
         public static void Frame(float seconds = 1 / 30f)
         {
+            if (Application.loading != null)
+            {
+                ClearScene();
+                if (Application.scenes.TryGetValue(Application.loading, out var build)) build();
+                Application.loading = null;
+            }
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
             now += Time.deltaTime;
@@ -97,7 +103,7 @@ namespace UnityEngine
             Screen.orientation = ScreenOrientation.LandscapeLeft;
             Physics.gravity = new Vector3(0, -9.81f, 0);
             AudioListener.volume = 1;
-            Application.loadedLevelName = null;
+            Application.loadedLevelName = Application.loading = null;
             Application.quit = false;
         }
 
@@ -305,13 +311,10 @@ namespace UnityEngine
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         public static string loadedLevelName;
         public static bool quit;
+        internal static string loading;
 
-        public static void LoadLevel(string name)
-        {
-            loadedLevelName = name;
-            Engine.ClearScene();
-            if (scenes.TryGetValue(name, out var build)) build();
-        }
+        /// <summary>The level changes at the start of the next frame; its name at once.</summary>
+        public static void LoadLevel(string name) => loadedLevelName = loading = name;
 
         public static void Quit() => quit = true;
     }

@@ -125,6 +125,7 @@ public class MenuTests : Game
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Load("Selection");
         Find("Home").SendMessage("OnMouseDown");
+        Engine.Frame();
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.NotNull(Find("Quit"));
     }

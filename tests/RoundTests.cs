@@ -32,7 +32,7 @@ public class RoundTests : Game
         Assert.Null(Find("GamePlayController"));
 
         // The other rig spawns the chosen bike under itself and keeps it level.
-        Application.LoadLevel("Empty");
+        Load("Empty");
         var rig = (GameObject)Object.Instantiate(Scenes.rig);
         rig.transform.eulerAngles = new Vector3(0, 30, 20);
         Engine.Frame();

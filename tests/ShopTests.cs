@@ -145,9 +145,15 @@ public class ShopTests : Game
 
         Scenes.TapOn("Back");
         Assert.Equal("Selection", Application.loadedLevelName);
+        // Escape with the dialog open closes it too, so Selection answers after.
         Load("Location");
+        Object.Instantiate(Scenes.Question());
         Engine.Press(KeyCode.Escape);
         Assert.Equal("Selection", Application.loadedLevelName);
+        Assert.False(Controller.showingQuestion);
+        Engine.Frame();
+        Scenes.TapOn("Right");
+        Assert.Equal(2, Controller.Player);
         Load("Location");
         Scenes.TapOn("Home");
         Assert.Equal("MainMenu", Application.loadedLevelName);
