@@ -204,6 +204,8 @@ public static class Scenes
 
     static GameObject ScoreTable(bool next, GameObject loading)
     {
+        // The next table's places are the restart table's too: only one shows at a time.
+        int first = slot;
         var table = GameObject.Prefab(next ? "ScoreTable_Next" : "ScoreTable_Restart");
         Place(Make<ScoreTable_Info_Score>("Score", table));
         Place(Make<ScoreTable_Info_Distance>("Distance", table));
@@ -216,6 +218,7 @@ public static class Scenes
         else Tap(Sound<ScoreTable_Button_Restart>("Restart", table)).loading = loading;
         Textured(Make<ScoreTable_Button_Home>("ScoreHome", table)).Loading = loading;
         Tap(Make<ScoreTable_Button_Ranking>("Ranking", table));
+        if (next) slot = first;
         return table;
     }
 

@@ -72,22 +72,23 @@ public class ScoreTests : Game
         Assert.True(Get<AudioSource>("Restart").isPlaying);
         Assert.NotNull(Find("Loading(Clone)"));
 
+        // Home and Ranking on the next table, which holds buttons of the same names.
         Load("Level");
-        Table(false);
+        Table(true);
         Controller.canPlay = true;
         Scenes.TapOn("ScoreHome");
         Assert.False(Controller.canPlay);
         Assert.NotNull(Find("Loading(Clone)"));
-        Load("Level");
-        Table(false);
-        Find("ScoreHome").SendMessage("OnMouseDown");
-        Assert.NotNull(Find("Loading(Clone)"));
-
         Controller.total = 1234;
         var output = new StringWriter();
         Console.SetOut(output);
         Scenes.TapOn("Ranking");
         Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
         Assert.Contains("LEADERBOARD_ID: best 1234", output.ToString());
+
+        Load("Level");
+        Table(false);
+        Find("ScoreHome").SendMessage("OnMouseDown");
+        Assert.NotNull(Find("Loading(Clone)"));
     }
 }
