@@ -55,9 +55,12 @@ public class ScoreTable_Info_Distance : MonoBehaviour {
 		}
 		
 		if (!(textCount >= Controller.distance)) {
-			// Counts up 300 per second; the last step can overshoot the target, and no clamp
-			// follows.
+			// Counts up 300 per second.
 			textCount += 300 * Time.deltaTime;
+		}
+		// Clamps any overshoot from the last frame's step so the final shown distance is exact.
+		if (!(textCount <= Controller.distance)) {
+		  textCount = Controller.distance;
 		}
 		text = textCount.ToString("F0");
 	}

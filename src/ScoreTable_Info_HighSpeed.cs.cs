@@ -54,8 +54,12 @@ public class ScoreTable_Info_HighSpeed : MonoBehaviour {
 		}
 
 		if (!(textCount >= Controller.highSpeed)) {
-			// Counts up 300 per second; the final step may exceed the top speed slightly.
+			// Counts up 300 per second.
 			textCount += 300 * Time.deltaTime;
+		}
+		// Clamps any overshoot from the last frame's step so the final shown top speed is exact.
+		if (!(textCount <= Controller.highSpeed)) {
+		  textCount = Controller.highSpeed;
 		}
 
 		text = textCount.ToString("F0");

@@ -17,12 +17,12 @@ public class ScoreTests : Game
     public void TheTableAddsTheTotalToTheCoinsSavesAndCountsUp()
     {
         Load("Level");
-        (Controller.score, Controller.distance, Controller.highSpeed, Controller.overtakes) = (5000, 300, 40, 2);
+        (Controller.score, Controller.distance, Controller.highSpeed, Controller.overtakes) = (5000, 300, 41, 2);
         Controller.totalAmount = 100;
         Table(true);
-        Assert.Equal(5342, Controller.total);
-        Assert.Equal(5442, Controller.totalAmount);
-        Assert.Equal(5442, PlayerPrefs.GetInt("totalAmount"));
+        Assert.Equal(5343, Controller.total);
+        Assert.Equal(5443, Controller.totalAmount);
+        Assert.Equal(5443, PlayerPrefs.GetInt("totalAmount"));
         Assert.Contains("4210", GUI.texts);
         Assert.Contains("2", GUI.texts);
         Assert.Contains("Packages", GUI.texts);
@@ -30,23 +30,23 @@ public class ScoreTests : Game
 
         Engine.Run(3);
         Assert.Contains("5000", GUI.texts);
-        Assert.Contains("5342", GUI.texts);
+        Assert.Contains("5343", GUI.texts);
         Assert.Equal("300", Get<ScoreTable_Info_Distance>("Distance").text);
-        Assert.Equal("40", Get<ScoreTable_Info_HighSpeed>("HighSpeed").text);
+        Assert.Equal("41", Get<ScoreTable_Info_HighSpeed>("HighSpeed").text);
         Assert.False(Get<AudioSource>("Total").isPlaying);
     }
 
     [Fact]
-    public void CountersJumpToEightHundredBelowWhenFarBehindAndScoreStopsOnTheScore()
+    public void CountersJumpToEightHundredBelowWhenFarBehindAndStopOnTheirTargets()
     {
         Load("Level");
         (Controller.score, Controller.distance) = (950, 1500);
         Table(true);
         Assert.Equal(710, Get<ScoreTable_Info_Distance>("Distance").textCount, 0);
         Assert.InRange(Get<ScoreTable_Info_Score>("Score").textCount, 9, 11);
-        Engine.Run(3.2f);
+        Engine.Run(3.2f, 1 / 25f);
         Assert.Equal(950, Get<ScoreTable_Info_Score>("Score").textCount);
-        Assert.InRange(Get<ScoreTable_Info_Distance>("Distance").textCount, 1500, 1511);
+        Assert.Equal(1500, Get<ScoreTable_Info_Distance>("Distance").textCount);
     }
 
     [Fact]
