@@ -36,7 +36,7 @@ public class Location_Button_Select : MonoBehaviour
 			if (Controller.level04 == 1) Controller.level = 4;
             }
 			// Levels 5 to 12 are set only when unlocked. Otherwise Controller.level keeps its
-			// previous value, yet loading still starts.
+			// previous value and nothing loads.
 			if (level == 5)
 			if (Controller.level05 == 1) Controller.level = 5;
 	
@@ -61,6 +61,7 @@ public class Location_Button_Select : MonoBehaviour
 			if (level == 12)
 			if (Controller.level12 == 1) Controller.level = 12;
 
+		if (Controller.level != level) return;
 		audio.Play();
 		Instantiate (loading);
     }

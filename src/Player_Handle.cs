@@ -113,10 +113,10 @@ public class Player_Handle : MonoBehaviour
 				maxSpeed = 1;
 			else
 			{
-				if(transform.rotation.x >= 2)
+				if(Mathf.Abs(Mathf.DeltaAngle(0, transform.eulerAngles.x)) >= 2)
 					maxSpeed = 10;
 				
-				if(transform.rotation.x <= 2)
+				if(Mathf.Abs(Mathf.DeltaAngle(0, transform.eulerAngles.x)) <= 2)
 					maxSpeed = 40;
 			}
 			

@@ -97,7 +97,7 @@ public class Weapon : MonoBehaviour
 		{
 			base.audio.Stop();
 			canShoot = true;
-			player_Object.SendMessage("StopShoot",SendMessageOptions.DontRequireReceiver);
+			if (player_Object != null) player_Object.SendMessage("StopShoot",SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

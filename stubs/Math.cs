@@ -150,12 +150,16 @@ namespace UnityEngine
         static float Clamp01(float t) => t < 0 ? 0 : t > 1 ? 1 : t;
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 
-        public static float LerpAngle(float a, float b, float t)
+        public static float Abs(float f) => Math.Abs(f);
+
+        /// <summary>The shortest turn from one angle to another, in -180..180.</summary>
+        public static float DeltaAngle(float current, float target)
         {
-            float d = ((b - a) % 360 + 360) % 360;
-            if (d > 180) d -= 360;
-            return a + d * Clamp01(t);
+            float d = ((target - current) % 360 + 360) % 360;
+            return d > 180 ? d - 360 : d;
         }
+
+        public static float LerpAngle(float a, float b, float t) => a + DeltaAngle(a, b) * Clamp01(t);
     }
 
     public static class Random

@@ -79,6 +79,12 @@ public class RoundTests : Game
         Player.accelerating = false;
         Engine.Run(10);
         Assert.InRange(Controller.speed, 9.9f, 10.1f);
+
+        // Coasting up a slope of 5 degrees, the limit drops from 40 to 10.
+        Assert.Equal(40, Get<Player_Handle>("Player").maxSpeed);
+        Find("Player").transform.eulerAngles = new Vector3(-5, 0, 0);
+        Engine.Frame();
+        Assert.Equal(10, Get<Player_Handle>("Player").maxSpeed);
     }
 
     [Fact]

@@ -118,8 +118,11 @@ public class ShopTests : Game
         Load("Location");
         Scenes.TapOn("Select_4");
         Assert.Equal(4, Controller.level);
+        Object.Destroy(Find("Loading(Clone)"));
         Scenes.TapOn("Select_5");
         Assert.Equal(4, Controller.level);
+        Engine.Frame();
+        Assert.Null(Find("Loading(Clone)"));
         Controller.level05 = 1;
         Scenes.TapOn("Select_5");
         Assert.Equal(5, Controller.level);
