@@ -23,16 +23,14 @@ public class Aim : MonoBehaviour
     public virtual void Update()
     {
         // Position in scene, in relation to player, where specified //
-        float tmpX = Player.transform.position.x + distanceFromPlayerX;
         // Only x and z follow the player; y stays where the aim was placed.
-        Vector3 X = transform.position;
-        X.x = tmpX;
-        transform.position = X;
+        Vector3 position = transform.position;
+        position.x = Player.transform.position.x + distanceFromPlayerX;
+        transform.position = position;
 
-        float tmpZ = Player.transform.position.z + distanceFromPlayer;
-        Vector3 Z = transform.position;
-        Z.z = tmpZ;
-        transform.position = Z;
+        position = transform.position;
+        position.z = Player.transform.position.z + distanceFromPlayer;
+        transform.position = position;
 
         // The mark shows only while Weapon.canShoot is false.
         if (Weapon.canShoot == false)

@@ -13,13 +13,12 @@ public class Brake_Light : MonoBehaviour {
 	}
 	
 	public virtual  void Update () {
-		bool brakingOn = true;
 		if(!Player.braking)
 		{
 			renderer.enabled = false;
 		}
 		// Both branches read the same flag, so exactly one of them applies each frame.
-		if(Player.braking == brakingOn)
+		if(Player.braking)
 		{
 			renderer.enabled = true;
 		}

@@ -27,22 +27,22 @@ public class Button_Shoot : MonoBehaviour
         public IEnumerator Start () {
 		
 		if(Controller.Player == 1 )
-			 ((AudioSource)GetComponent(typeof(AudioSource))).audio.clip = crossMoto;
+			 audio.clip = crossMoto;
 		if(Controller.Player == 2 )
-			 ((AudioSource)GetComponent(typeof(AudioSource))).audio.clip = crossMoto;
+			 audio.clip = crossMoto;
 		if(Controller.Player == 3 )
-			 ((AudioSource)GetComponent(typeof(AudioSource))).audio.clip = customMoto;
+			 audio.clip = customMoto;
 		if(Controller.Player == 4 )
-			 ((AudioSource)GetComponent(typeof(AudioSource))).audio.clip = customMoto;
+			 audio.clip = customMoto;
 		if(Controller.Player == 5 )
-			 ((AudioSource)GetComponent(typeof(AudioSource))).audio.clip = customMoto;
+			 audio.clip = customMoto;
 		
 		if(Controller.Player == 6  )
-			 ((AudioSource)GetComponent(typeof(AudioSource))).audio.clip = superMoto;
+			 audio.clip = superMoto;
 		if(Controller.Player == 7  )
-			 ((AudioSource)GetComponent(typeof(AudioSource))).audio.clip = superMoto;
+			 audio.clip = superMoto;
 		if(Controller.Player == 8  )
-			 ((AudioSource)GetComponent(typeof(AudioSource))).audio.clip = superMoto;
+			 audio.clip = superMoto;
 		
 		
 		yield return new WaitForSeconds(0.4f);

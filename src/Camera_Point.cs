@@ -14,8 +14,7 @@ public class Camera_Point : MonoBehaviour {
 	}
 	
 	public virtual  void Update () {
-		bool crashedState = true;
-		if(Controller.crashed == crashedState)
+		if(Controller.crashed)
 		{
 			// Once the point reaches 8 on local Z it stays there; below that it moves forward 4
 			// units per second after a crash.
@@ -26,7 +25,7 @@ public class Camera_Point : MonoBehaviour {
 			{
 				float newZ = this.transform.localPosition.z + (4 * Time.deltaTime);
 				Vector3 localPosition = this.transform.localPosition;
-				float assignedZ = localPosition.z = newZ;
+				localPosition.z = newZ;
 				this.transform.localPosition = localPosition;
 			}
 		}

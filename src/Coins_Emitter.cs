@@ -35,20 +35,16 @@ public class Coins_Emitter : MonoBehaviour
 			// exceed money.Length.
 			GameObject clone = (GameObject)(Instantiate(money[UnityEngine.Random.Range(0, moneyQTY)]));
 			 // The coin takes the emitter's x and z but keeps the prefab's own y.
-			 float RecordVector = (transform.position.x);
-			Vector3 ObjectPositionRecord = (clone.transform.position);
-			RecordVector = ((float)RecordVector);
-			ObjectPositionRecord.x = RecordVector;
+			Vector3 ObjectPositionRecord = clone.transform.position;
+			ObjectPositionRecord.x = transform.position.x;
 			clone.transform.position = ObjectPositionRecord;
 
-			float RecordVector2 = (transform.position.z);
-			Vector3 ObjectPositionRecord2 = (clone.transform.position);
-			RecordVector2 = ((float)RecordVector2);
-			ObjectPositionRecord2.z = RecordVector2;
+			Vector3 ObjectPositionRecord2 = clone.transform.position;
+			ObjectPositionRecord2.z = transform.position.z;
 			clone.transform.position = ObjectPositionRecord2;
 		
 		// The integer Range excludes IntervalB, so the defaults 1 and 2 always wait exactly 1 s.
-		yield return new WaitForSeconds((float)UnityEngine.Random.Range(IntervalA, IntervalB));
+		yield return new WaitForSeconds(UnityEngine.Random.Range(IntervalA, IntervalB));
 		}
 	}
 }

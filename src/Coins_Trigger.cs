@@ -17,10 +17,8 @@ public class Coins_Trigger : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool h = true;
-
         // Scores only while the player is mid-jump.
-        if (other.tag == "Player" && Player_Handle.jumping == h)
+        if (other.tag == "Player" && Player_Handle.jumping)
         {
             other.SendMessage("Score", SendMessageOptions.DontRequireReceiver);
             UnityEngine.Object.Destroy(gameObject);

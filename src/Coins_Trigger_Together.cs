@@ -13,10 +13,8 @@ public class Coins_Trigger_Together : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool h = true;
-
         // A grounded player passes through without scoring.
-        if (other.tag == "Player" && Player_Handle.jumping == h)
+        if (other.tag == "Player" && Player_Handle.jumping)
         {
             other.SendMessage("Score", SendMessageOptions.DontRequireReceiver);
             UnityEngine.Object.Destroy(gameObject);

@@ -55,11 +55,9 @@ public class GamePlayController : MonoBehaviour
 
     public virtual void Update()
     {
-        bool h = true;
-
         // The first tap after loading starts play, creates the GUI and starts the player audio.
         // This object is then destroyed so the tap acts once.
-        if (UnityEngine.Input.GetMouseButtonDown(0) && loaded == h)
+        if (UnityEngine.Input.GetMouseButtonDown(0) && loaded)
         {
             Controller.canPlay = true;
             UnityEngine.Object.Instantiate(gui);

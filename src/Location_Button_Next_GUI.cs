@@ -17,8 +17,6 @@ public class Location_Button_Next_GUI : MonoBehaviour
 	
 	void OnGUI()
     {
-        bool lol = true;
-
         GUI.depth = depth;
         GUI.skin = guiSkin;
 
@@ -26,9 +24,7 @@ public class Location_Button_Next_GUI : MonoBehaviour
         float ry = Screen.height / native_height;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 
-      		// The comparison against the always-true local is the same as testing buttonActive
-      		// alone.
-      		if (buttonActive == lol)
+      		if (buttonActive)
         {
 	        if (Screen.width == 800 ||
 		        Screen.orientation == ScreenOrientation.LandscapeLeft ||

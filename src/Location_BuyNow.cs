@@ -19,7 +19,6 @@ public class Location_BuyNow : MonoBehaviour
 	
 	void OnGUI()
     {
-        bool y = true;
         GUI.depth = depth;
         GUI.skin = guiSkin;
 
@@ -27,7 +26,7 @@ public class Location_BuyNow : MonoBehaviour
         float ry = Screen.height / native_height;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 
-      		if (button == y)
+      		if (button)
         {
 	        if (Screen.width == 800 ||
 		        Screen.orientation == ScreenOrientation.LandscapeLeft ||

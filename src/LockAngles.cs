@@ -14,17 +14,14 @@ public class LockAngles : MonoBehaviour {
 	/// The rotation is pinned to world zero every frame, whatever the parent does.
 	/// </summary>
 	public virtual  void Update () {
-		int xAngle = 0;
 		Vector3 anglesX = this.transform.eulerAngles;
-		float assignedX = anglesX.x = (float)xAngle;
+		anglesX.x = 0;
 		this.transform.eulerAngles = anglesX;
-		int yAngle = 0;
 		Vector3 anglesY = this.transform.eulerAngles;
-		float assignedY = anglesY.y = (float)yAngle;
+		anglesY.y = 0;
 		this.transform.eulerAngles = anglesY;
-		int zAngle = 0;
 		Vector3 anglesZ = this.transform.eulerAngles;
-		float assignedZ = anglesZ.z = (float)zAngle;
+		anglesZ.z = 0;
 		this.transform.eulerAngles = anglesZ;
 	}
 	

@@ -21,7 +21,7 @@ public class Objects_Speed : MonoBehaviour {
 	public virtual  void Update () {
 		float newZ = this.transform.position.z + (this.speed * Time.deltaTime);
 		Vector3 position = this.transform.position;
-		float assignedZ = position.z = newZ;
+		position.z = newZ;
 		this.transform.position = position;
 	}
 	

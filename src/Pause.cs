@@ -6,12 +6,10 @@ public class Pause : MonoBehaviour {
 	public GameObject pause;
 	
 	public void Update () {
-		bool 	YES = true;
-
 		// Escape only opens the pause menu while play is allowed and the game is not already
 		// paused, so repeated presses never stack menus.
 		if (Input.GetKeyUp(KeyCode.Escape)) {
-			if (Controller.canPlay == YES ) {
+			if (Controller.canPlay) {
 				if ( Controller.paused == false ) {
 					Instantiate (pause);
 					// Mutes all audio and halts scaled time until resume sets volume back to 1.
@@ -25,7 +23,7 @@ public class Pause : MonoBehaviour {
 		
 		// Time scale is reapplied every frame from the paused flag, so any other script changing
 		// it is overridden here.
-		if ( Controller.paused == YES ) {
+		if ( Controller.paused ) {
 			Time.timeScale = 0 ;
 		}
 		else {

@@ -86,7 +86,7 @@ public class Player : MonoBehaviour {
 	void OverTake(){
 	Instantiate (message_Score_S);
 	audio.PlayOneShot(overTakeSound);
-	Controller.score = Controller.score = Controller.score + (100 * Controller.times);
+	Controller.score = Controller.score + (100 * Controller.times);
 	Controller.overtakes++;
 	}
 	
@@ -95,7 +95,7 @@ public class Player : MonoBehaviour {
 	void CriminalKilled(){
 	Instantiate (message_Score_G);
 	audio.PlayOneShot(yeah);
-	Controller.score = Controller.score = Controller.score + (1000 * Controller.times);
+	Controller.score = Controller.score + (1000 * Controller.times);
 	}
 	
 	public GameObject[] criminal;
@@ -138,7 +138,7 @@ public class Player : MonoBehaviour {
 	transform.position = position;
 	
 	
-	( (AudioSource) GetComponent(typeof(AudioSource))).pitch = accelerateSpeed/26;
+	audio.pitch = accelerateSpeed/26;
 	
 		// Speed is published before this cap check, so it can pass maxSpeed by one frame's gain.
 		if(accelerating == true && braking != true && Controller.speed <= maxSpeed){
@@ -157,8 +157,8 @@ public class Player : MonoBehaviour {
 			accelerateSpeed-= 60 * Time.deltaTime;
 		}
 	
-		if(( (AudioSource) GetComponent(typeof(AudioSource))).pitch >= 1)
-		( (AudioSource) GetComponent(typeof(AudioSource))).pitch -= 0.6f * Time.deltaTime;
+		if(audio.pitch >= 1)
+		audio.pitch -= 0.6f * Time.deltaTime;
 		
 	}
 	

@@ -14,17 +14,14 @@ public class PlayerShadow : MonoBehaviour {
 	/// The rotation is held at world zero every frame so the shadow stays flat while the car rolls.
 	/// </summary>
 	public virtual  void Update () {
-		int xAngle = 0;
 		Vector3 anglesX = this.transform.eulerAngles;
-		float assignedX = anglesX.x = (float)xAngle;
+		anglesX.x = 0;
 		this.transform.eulerAngles = anglesX;
-		int yAngle = 0;
 		Vector3 anglesY = this.transform.eulerAngles;
-		float assignedY = anglesY.y = (float)yAngle;
+		anglesY.y = 0;
 		this.transform.eulerAngles = anglesY;
-		int zAngle = 0;
 		Vector3 anglesZ = this.transform.eulerAngles;
-		float assignedZ = anglesZ.z = (float)zAngle;
+		anglesZ.z = 0;
 		this.transform.eulerAngles = anglesZ;
 	}
 	

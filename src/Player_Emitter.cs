@@ -17,9 +17,8 @@ public class Player_Emitter : MonoBehaviour {
 	
 	public virtual  void Update () {
 		// Only roll is cleared each frame, so the spawned car can still pitch and turn.
-		int zAngle = 0;
 		Vector3 angles = this.transform.eulerAngles;
-		float assignedZ = angles.z = (float)zAngle;
+		angles.z = 0;
 		this.transform.eulerAngles = angles;
 	}
 	

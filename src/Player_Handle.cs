@@ -66,7 +66,7 @@ public class Player_Handle : MonoBehaviour
 		
 		// Only the y of the global gravity changes, to -20. This affects every rigidbody in the
 		// scene.
-		Physics.gravity = new Vector3(((Vector3)Physics.gravity).x, ((float)-20), ((Vector3)Physics.gravity).z);
+		Physics.gravity = new Vector3(Physics.gravity.x, -20, Physics.gravity.z);
 
 		// These static flags outlive a scene reload, so each run starts by clearing them.
 		fall = false;
@@ -93,13 +93,13 @@ public class Player_Handle : MonoBehaviour
 			{
 				targetRot = (-Input.acceleration.x * 20f);
 				zRot = Mathf.Lerp(zRot, targetRot, (Time.deltaTime * 5f));
-				rightWheel.transform.localRotation = Quaternion.Euler(new Vector3(((float)0), (-targetRot), ((float)0)));
+				rightWheel.transform.localRotation = Quaternion.Euler(new Vector3(0, -targetRot, 0));
 			}
 			else
 			{
 				targetRot2 = Input.GetAxis("Mouse X") * 10f;
 				zRot2 = Mathf.Lerp(zRot2, targetRot2, (Time.deltaTime * 5f));
-				rightWheel.transform.localRotation = Quaternion.Euler(new Vector3(((float)0), targetRot2, ((float)0)));
+				rightWheel.transform.localRotation = Quaternion.Euler(new Vector3(0, targetRot2, 0));
 			}
 			
 			
@@ -154,7 +154,7 @@ public class Player_Handle : MonoBehaviour
 			if (firstTouch.phase == TouchPhase.Ended)
 			{
 				secondPressPos = new Vector2(firstTouch.position.x, firstTouch.position.y);
-				currentSwipe = (Vector2) new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+				currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 				currentSwipe.Normalize();
 				
 				// The swipe is normalized, so this means mostly upward with |x| under 0.5. A drag

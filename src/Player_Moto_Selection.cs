@@ -14,7 +14,7 @@ public class Player_Moto_Selection : MonoBehaviour
         tHolder = GameObject.Find("Player_Object_Holder").transform;
 
         // Set Parent //
-        transform.parent = tHolder.transform;
+        transform.parent = tHolder;
         
         // Destroy Player Object In Selection Screen //
         Destroy(GameObject.Find("Player_Object_Selection"));

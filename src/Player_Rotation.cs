@@ -22,12 +22,11 @@ public class Player_Rotation : MonoBehaviour
 
     public virtual void Update()
     {
-        bool YES = true;
-        if (Controller.canPlay == YES)
+        if (Controller.canPlay)
         {
             // Turning //
 
-            if ((Player.turnRight == YES) && (rotateAngle < rotateAngleMax))
+            if (Player.turnRight && (rotateAngle < rotateAngleMax))
             {
                 // Angle Set //
                 transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z - (rotationSpeedZ * Time.deltaTime));
@@ -41,7 +40,7 @@ public class Player_Rotation : MonoBehaviour
 
             // rotateAngle tracks the y turn, limited to plus or minus rotateAngleMax; at 20
             // degrees a second the 12 degree limit takes about 0.6 seconds.
-            if ((Player.turnLeft == YES) && (rotateAngle > -rotateAngleMax))
+            if (Player.turnLeft && (rotateAngle > -rotateAngleMax))
             {
                 // Angle Set //
                 transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z + (rotationSpeedZ * Time.deltaTime));
@@ -74,7 +73,7 @@ public class Player_Rotation : MonoBehaviour
 
             // Braking //
 
-            if ((Player.braking == YES) && (brakingAngle < rotateAngleMax))
+            if (Player.braking && (brakingAngle < rotateAngleMax))
             {
                 // Angle Set //
                 transform.eulerAngles = new Vector3(transform.eulerAngles.x + (rotationSpeedZ * Time.deltaTime), transform.eulerAngles.y, transform.eulerAngles.z);

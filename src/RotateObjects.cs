@@ -21,21 +21,21 @@ public class RotateObjects : MonoBehaviour {
 			// wraps the stored value, so there is no overflow.
 			float newX = this.transform.eulerAngles.x + (this.rotationSpeed * Time.deltaTime);
 			Vector3 anglesX = this.transform.eulerAngles;
-			float assignedX = anglesX.x = newX;
+			anglesX.x = newX;
 			this.transform.eulerAngles = anglesX;
 		}
 		if(angle == "Y")
 		{
 			float newY = this.transform.eulerAngles.y + (this.rotationSpeed * Time.deltaTime);
 			Vector3 anglesY = this.transform.eulerAngles;
-			float assignedY = anglesY.y = newY;
+			anglesY.y = newY;
 			this.transform.eulerAngles = anglesY;
 		}
 		if(angle == "Z")
 		{
 			float newZ = this.transform.eulerAngles.z + (this.rotationSpeed * Time.deltaTime);
 			Vector3 anglesZ = this.transform.eulerAngles;
-			float assignedZ = anglesZ.z = newZ;
+			anglesZ.z = newZ;
 			this.transform.eulerAngles = anglesZ;
 		}
 	}

@@ -14,7 +14,7 @@ public class RotateWheels : MonoBehaviour {
 			// frame, which reads as a jitter rather than a spin.
 			int randomAngle = Random.Range(299, 314);
 			Vector3 angles = this.transform.eulerAngles;
-			float assignedX = angles.x = (float)randomAngle;
+			angles.x = randomAngle;
 			this.transform.eulerAngles = angles;
 		}
 	}

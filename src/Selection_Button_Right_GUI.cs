@@ -15,7 +15,6 @@ public class Selection_Button_Right_GUI : UnityEngine.MonoBehaviour {
 	public bool buttonActive = true;
 
 	public void OnGUI() {
-		bool x= true;
 		UnityEngine.GUI.depth = depth;
 		UnityEngine.GUI.skin = guiSkin;
 
@@ -27,11 +26,11 @@ public class Selection_Button_Right_GUI : UnityEngine.MonoBehaviour {
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS (new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.identity, new UnityEngine.Vector3 (rx, ry, 1));
 
 		// An 800-pixel-wide screen uses the landscape rect; every other width uses portrait.
-		if (UnityEngine.Screen.width == 800 && buttonActive == x) {
+		if (UnityEngine.Screen.width == 800 && buttonActive) {
 			if (UnityEngine.GUI.Button (new UnityEngine.Rect (xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1))
 				this.SendMessage ("Button", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		} else {
-			if (buttonActive == x) {
+			if (buttonActive) {
 				if (UnityEngine.GUI.Button (new UnityEngine.Rect (xPositionPortrait, yPositionPortrait, xSizePortrait, ySizePortrait), string.Empty, style_1))
 					this.SendMessage ("Button", UnityEngine.SendMessageOptions.DontRequireReceiver);
 			}

@@ -10,11 +10,9 @@ public class Shadow : MonoBehaviour
 
     public virtual void Update()
     {
-        int tmp = 0;
         // Zeroing x and z every frame keeps only the y turn, so the shadow stays flat while the
         // rider tilts.
-        transform.eulerAngles = new Vector3(tmp, transform.eulerAngles.y, transform.eulerAngles.z);
-        tmp = 0;
-        transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, tmp);
+        transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, transform.eulerAngles.z);
+        transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, 0);
     }
 }

@@ -6,14 +6,13 @@ public class Siren : MonoBehaviour
 {
     public virtual void Update()
     {
-        bool YES = true;
         // Shows or hides the renderer each frame from Controller.giro.
         if (Controller.giro == false)
         {
             renderer.enabled = false;
         }
 
-        if (Controller.giro == YES)
+        if (Controller.giro)
         {
             renderer.enabled = true;
         }

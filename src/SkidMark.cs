@@ -14,7 +14,7 @@ public class SkidMark : MonoBehaviour {
 		// This moves the mark back against the scenery, which Objects_Speed moves forward.
 		float newZ = this.transform.position.z - (10 * Time.deltaTime);
 		Vector3 position = this.transform.position;
-		float assignedZ = position.z = newZ;
+		position.z = newZ;
 		this.transform.position = position;
 	}
 	

@@ -47,9 +47,8 @@ public class SmoothFollow : MonoBehaviour {
 		// heading; only the height is replaced afterwards.
 		transform.position = target.position;
 		transform.position = transform.position - currentRotation * Vector3.forward * distance;
-		float newHeight = currentHeight;
 		Vector3 position = this.transform.position;
-		float assignedHeight = position.y = newHeight;
+		position.y = currentHeight;
 		this.transform.position = position;
 		transform.LookAt(target);
 	}

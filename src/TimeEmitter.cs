@@ -38,15 +38,13 @@ public class TimeEmitter : MonoBehaviour
             GameObject clone = (GameObject) UnityEngine.Object.Instantiate(money[UnityEngine.Random.Range(0, moneyQTY)]);
 
             // The clone keeps its prefab height but takes this emitter's x and z.
-            float h = transform.position.x;
-            Vector3 vec = clone.transform.position;
-            vec.x = h;
-            clone.transform.position = vec;
+            Vector3 position = clone.transform.position;
+            position.x = transform.position.x;
+            clone.transform.position = position;
 
-            float x = transform.position.z;
-            Vector3 vec_1 = clone.transform.position;
-            vec_1.z = x;
-            clone.transform.position = vec_1;
+            position = clone.transform.position;
+            position.z = transform.position.z;
+            clone.transform.position = position;
 
             // Int overload: with the defaults 1 and 2 the wait is always one second.
             yield return new WaitForSeconds(UnityEngine.Random.Range(IntervalA, IntervalB));

@@ -71,13 +71,9 @@ public class Timer : MonoBehaviour
 
         // Layout is authored at 1920x1080 and scaled to the screen; a 960x540 screen gives a scale
         // of 0.5 on both axes.
-        float h = UnityEngine.Screen.width / native_width;
-        float v = UnityEngine.Screen.height / native_height;
-        Vector3 s = new Vector3(0, 0, 0);
-        Quaternion identity = Quaternion.identity;
-
-        Vector3 vec = new Vector3(h, v, 1);
-        GUI.matrix = UnityEngine.Matrix4x4.TRS(s, identity, vec);
+        float rx = UnityEngine.Screen.width / native_width;
+        float ry = UnityEngine.Screen.height / native_height;
+        GUI.matrix = UnityEngine.Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
         // A width of 800 or either landscape orientation selects the landscape rectangle.
         if (UnityEngine.Screen.width == 800 || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeLeft)
         {
@@ -104,8 +100,6 @@ public class Timer : MonoBehaviour
 
     public virtual IEnumerator Time()
     {
-        bool h = true;
-
         while (!timesUp)
         {
             // Anything below 0.1 counts as expired, so float drift cannot leave a tiny remainder
@@ -114,7 +108,7 @@ public class Timer : MonoBehaviour
             {
                 // The clock pauses while play is blocked, after a crash, or when no criminals
                 // remain; each step removes 0.1 every 0.1 s.
-                if (Controller.canPlay == h && !Controller.crashed && Controller.criminals > 0)
+                if (Controller.canPlay && !Controller.crashed && Controller.criminals > 0)
                 time -= 0.1f;
                 yield return new WaitForSeconds(0.1f);
             }

@@ -58,13 +58,9 @@ public class TimesUp : MonoBehaviour
         GUI.skin = guiSkin;
 
         // Same 1920x1080 design scaling as Timer; 1280x720 gives 0.667 on each axis.
-        float h = UnityEngine.Screen.width / native_width;
-        float v = UnityEngine.Screen.height / native_height;
-        Vector3 s = new Vector3(0, 0, 0);
-        Quaternion identity = Quaternion.identity;
-
-        Vector3 vec = new Vector3(h, v, 1);
-        GUI.matrix = UnityEngine.Matrix4x4.TRS(s, identity, vec);
+        float rx = UnityEngine.Screen.width / native_width;
+        float ry = UnityEngine.Screen.height / native_height;
+        GUI.matrix = UnityEngine.Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
         // Only the landscape rectangle is animated; the portrait box stays where it is set.
         if (UnityEngine.Screen.width == 800 || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeLeft)
         GUI.Box(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), text, style_1);

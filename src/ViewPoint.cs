@@ -6,8 +6,7 @@ public class ViewPoint : MonoBehaviour
 {
     public virtual void Update()
     {
-        bool YES = true;
-        if (Controller.crashed == YES)
+        if (Controller.crashed)
         {
             // Checks localPosition but moves world position; this only matches while the parent is
             // unrotated and unscaled.
