@@ -47,7 +47,4 @@ public class Antiroll_Bar : MonoBehaviour {
 		}
 	}
 	
-	public virtual  void Main () {
-	}
-	
 }

@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Brake_Light : MonoBehaviour {
 	
-	public Brake_Light()
-    {
-    }
-	
 	public virtual  void Start () {
 		// This resets the shared static flag so the light starts off in a new scene.
 		Player.braking = false;
@@ -22,9 +18,6 @@ public class Brake_Light : MonoBehaviour {
 		{
 			renderer.enabled = true;
 		}
-	}
-	
-	public virtual  void Main () {
 	}
 	
 }

@@ -31,7 +31,4 @@ public class Camera_Point : MonoBehaviour {
 		}
 	}
 	
-	public virtual  void Main () {
-	}
-	
 }

@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Collision_Hole : MonoBehaviour {
 	
-	public Collision_Hole()
-    {
-    }
-	
 	public virtual  void OnTriggerStay ( Collider other  ) {
 		// While the player is jumping the hole is kept, because the trigger fires on every frame
 		// of overlap.
@@ -14,9 +10,6 @@ public class Collision_Hole : MonoBehaviour {
 		{
 			Destroy(this.gameObject);
 		}
-	}
-	
-	public virtual  void Main () {
 	}
 	
 }

@@ -70,6 +70,4 @@ public class Location_Info_Price : MonoBehaviour {
 								text, 
 								style_1); 
 	}
-	
-	public void Main () {}
 }

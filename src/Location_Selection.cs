@@ -10,7 +10,4 @@ public class Location_Selection : MonoBehaviour {
 		Destroy (GameObject.Find("level"));	
 		transform.name = ("level");
 	}
-	
-	
-	public void Main () {}
 }

@@ -10,9 +10,6 @@ public class Moto_Selection : MonoBehaviour {
 		Destroy (GameObject.Find("Moto"));
 		transform.name = ("Moto");
 	} 
-	
-	
-	public void Main () {}
 }
 
 
@@ -50,6 +47,4 @@ public class Player_Moto_Holder : MonoBehaviour {
 			}
 		} 
 	}
-	
-	public void Main () {}
 }

@@ -25,7 +25,4 @@ public class Objects_Speed : MonoBehaviour {
 		this.transform.position = position;
 	}
 	
-	public virtual  void Main () {
-	}
-	
 }

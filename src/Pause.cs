@@ -30,8 +30,6 @@ public class Pause : MonoBehaviour {
 			Time.timeScale = 1 ;
 		}
 	}
-	
-	public void Main () {}
 }
 
 
@@ -49,8 +47,6 @@ public class Pause_Button_Home : MonoBehaviour {
 		AudioListener.volume = 1 ;
 		Instantiate (loading_home) ;
 	}
-	
-	public void Main () {}
 }
 
 
@@ -75,6 +71,4 @@ public class Pause_Button_Play : MonoBehaviour {
 			Application.LoadLevel ("MainMenu") ;
 		}
 	}
-	
-	public void Main () {}
 }

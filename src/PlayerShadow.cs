@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class PlayerShadow : MonoBehaviour {
 	
-	public PlayerShadow()
-    {
-    }
-	
 	public virtual  void Start () {
 	}
 	
@@ -23,9 +19,6 @@ public class PlayerShadow : MonoBehaviour {
 		Vector3 anglesZ = this.transform.eulerAngles;
 		anglesZ.z = 0;
 		this.transform.eulerAngles = anglesZ;
-	}
-	
-	public virtual  void Main () {
 	}
 	
 }

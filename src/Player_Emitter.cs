@@ -5,10 +5,6 @@ public class Player_Emitter : MonoBehaviour {
 	
 	public GameObject[] player;
 	
-	public Player_Emitter()
-    {
-    }
-	
 	public virtual  void Start () {
 		// Controller.Player counts from 1, so a value of 0 or above the array length throws here.
 		GameObject playerInstance = (GameObject)Instantiate(player[Controller.Player - 1]);
@@ -20,9 +16,6 @@ public class Player_Emitter : MonoBehaviour {
 		Vector3 angles = this.transform.eulerAngles;
 		angles.z = 0;
 		this.transform.eulerAngles = angles;
-	}
-	
-	public virtual  void Main () {
 	}
 	
 }

@@ -14,8 +14,6 @@ public class Question_WatchMovie_Button_Yes : MonoBehaviour {
 		Controller.showingQuestion = false ;
 		Destroy (transform.parent.gameObject);
 	}
-	
-	public void Main () {}
 }
 
 
@@ -30,6 +28,4 @@ public class Reward : MonoBehaviour {
 		audio.Play();
 		Controller.totalAmount = Controller.totalAmount + 4000;
 	}
-	
-	public void Main () {}
 }

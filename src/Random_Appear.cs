@@ -2,10 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class Random_Appear : MonoBehaviour {
-	
-	public Random_Appear()
-    {
-    }
 
 	public virtual  void Start () {
 		// Random.Range with ints excludes the upper bound, so this picks 1..9 and destroys the
@@ -14,9 +10,6 @@ public class Random_Appear : MonoBehaviour {
 		{
 			Destroy(this.gameObject);
 		}
-	}
-	
-	public virtual  void Main () {
 	}
 	
 }

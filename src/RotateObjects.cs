@@ -40,7 +40,4 @@ public class RotateObjects : MonoBehaviour {
 		}
 	}
 	
-	public virtual  void Main () {
-	}
-	
 }

@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class RotateWheels : MonoBehaviour {
 	
-	public RotateWheels()
-    {
-    }
-	
 	public virtual  void Update () {
 		if(Controller.canPlay == true)
 		{
@@ -17,9 +13,6 @@ public class RotateWheels : MonoBehaviour {
 			angles.x = randomAngle;
 			this.transform.eulerAngles = angles;
 		}
-	}
-	
-	public virtual  void Main () {
 	}
 	
 }

@@ -19,6 +19,4 @@ public class ScoreTable_Button_Home : MonoBehaviour {
 		Controller.canPlay = false ;
 		Instantiate (Loading) ;
 	}
-	
-	public void Main () {}
 }

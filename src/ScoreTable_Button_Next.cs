@@ -39,6 +39,4 @@ public class ScoreTable_Button_Next : MonoBehaviour {
 		
 		controller.SendMessage("SetInt", SendMessageOptions.DontRequireReceiver);
 	}
-	
-	public void Main () {}
 }

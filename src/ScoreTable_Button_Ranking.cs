@@ -8,6 +8,4 @@ public class ScoreTable_Button_Ranking : MonoBehaviour {
 		GoogleGPGS.Instance().SubmitScore("LEADERBOARD_ID", (long)Controller.total);
 		GoogleGPGS.Instance().ShowLeaderboard("LEADERBOARD_ID");
 	}
-	
-	public void Main () {}
 }

@@ -10,6 +10,4 @@ public class ScoreTable_Button_Restart : MonoBehaviour {
 		// The loading object is expected to reload the track.
 		Instantiate (loading);
 	}
-	
-	public void Main () {}
 }

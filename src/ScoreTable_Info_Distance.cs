@@ -64,6 +64,4 @@ public class ScoreTable_Info_Distance : MonoBehaviour {
 		}
 		text = textCount.ToString("F0");
 	}
-		
-	public void Main () {}
 }

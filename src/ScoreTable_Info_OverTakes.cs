@@ -53,6 +53,4 @@ public class ScoreTable_Info_OverTakes : MonoBehaviour {
 		// Overtakes are shown directly without counting up.
 		text = Controller.overtakes.ToString("F0");
 	}
-		
-	public void Main () {}
 }

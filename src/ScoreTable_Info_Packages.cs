@@ -51,6 +51,4 @@ public class ScoreTable_Info_Packages : MonoBehaviour {
 	public void Update () 
 	{
 	}
-		
-	public void Main () {}
 }

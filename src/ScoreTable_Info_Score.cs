@@ -62,6 +62,4 @@ public class ScoreTable_Info_Score : MonoBehaviour {
 		}
 		text = textCount.ToString("F0");
 	}
-		
-	public void Main () {}
 }

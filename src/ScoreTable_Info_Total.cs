@@ -80,6 +80,4 @@ public class ScoreTable_Info_Total : MonoBehaviour {
 		}
 		text = textCount.ToString("F0");
 	}
-
-	public void Main () {}
 }

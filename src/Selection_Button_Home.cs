@@ -16,8 +16,6 @@ public class Selection_Button_Home : MonoBehaviour {
 		audio.Play () ;
 		Application.LoadLevel ("MainMenu") ;
 	}
-	
-	public void Main () {}
 }
 
 
@@ -57,8 +55,6 @@ public class Selection_Button_Left : MonoBehaviour {
 			}
 		}
 	}
-	
-	public void Main () {}
 }
 
 
@@ -74,8 +70,6 @@ public class Selection_Button_Play : MonoBehaviour {
 			Application.LoadLevel ("Location") ;
 		}
 	}
-	
-	public void Main () {}
 }
 
 
@@ -126,6 +120,4 @@ public class Selection_Button_Right : MonoBehaviour {
 			}
 		}
 	}
-	
-	public void Main () {}
 }

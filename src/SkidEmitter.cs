@@ -5,10 +5,6 @@ public class SkidEmitter : MonoBehaviour {
 	
 	public GameObject skidMark;
 	
-	public SkidEmitter()
-    {
-    }
-	
 	/// <summary>
 	/// The mark is parented to the emitter, so it moves with it; SkidMark then slides it back 10
 	/// units per second in world Z.
@@ -17,9 +13,6 @@ public class SkidEmitter : MonoBehaviour {
 		GameObject mark = (GameObject)Instantiate(this.skidMark);
 		mark.transform.position = this.transform.position;
 		mark.transform.parent = this.transform;
-	}
-	
-	public virtual  void Main () {
 	}
 	
 }

@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class SkidMark : MonoBehaviour {
 	
-	public SkidMark()
-    {
-    }
-	
 	public virtual  void Start () {
 	}
 	
@@ -16,9 +12,6 @@ public class SkidMark : MonoBehaviour {
 		Vector3 position = this.transform.position;
 		position.z = newZ;
 		this.transform.position = position;
-	}
-	
-	public virtual  void Main () {
 	}
 	
 }

@@ -53,7 +53,4 @@ public class SmoothFollow : MonoBehaviour {
 		transform.LookAt(target);
 	}
 	
-	public virtual  void Main () {
-	}
-	
 }
