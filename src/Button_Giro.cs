@@ -34,7 +34,7 @@ public class Button_Giro : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0),  Quaternion.identity, new Vector3 (scalex, scaley , 1));
 		
 		// An 800-pixel-wide screen always uses the landscape rect, whatever the orientation.
-		if( Screen.width == 800 ||  Screen.orientation == ScreenOrientation.LandscapeLeft ||  Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight )
+		if( Screen.width == 800 ||  Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight )
 		{
 			if (GUI.Button (new Rect (xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1))
 				StartCoroutine( Button() );

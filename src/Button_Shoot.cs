@@ -59,7 +59,7 @@ public class Button_Shoot : MonoBehaviour
 		
 		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0),  Quaternion.identity, new Vector3 (scalex, scaley , 1));
 		
-		if(Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight )
+		if(Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight )
 		{
 			if (GUI.RepeatButton (new Rect (xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1))
 				StartCoroutine( Button() );

@@ -34,9 +34,9 @@ public class Location_Info_Price : MonoBehaviour {
 		
 		// Width and height scale separately, so the layout stretches rather than keeping its
 		// aspect. Example: 1280x720 gives a factor of about 0.667 on both axes.
-		float factorY = Screen.width / native_width  ;
-        float factorX = Screen.height / native_height ;
-        GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (factorY, factorX, 1)); 
+		float factorX = Screen.width / native_width  ;
+        float factorY = Screen.height / native_height ;
+        GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (factorX, factorY, 1)); 
 		
 		// Prices are shown with no decimals ("F0").
 		if (level == 1) text = Controller.level01Price.ToString("F0");

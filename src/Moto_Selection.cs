@@ -19,7 +19,7 @@ public class Player_Moto_Holder : MonoBehaviour {
 	public 	float 	counter;
 	private	float 	h;
 	private	float 	v;
-	private float 	horozontalSpeed = 2.0f;
+	private float 	horizontalSpeed = 2.0f;
 	private float 	verticalSpeed = 2.0f;
 	
 	public void Update () {
@@ -36,7 +36,7 @@ public class Player_Moto_Holder : MonoBehaviour {
 				if (counter > 1) {
 					// Dragging right turns the bike the opposite way, at 2 degrees per pixel of
 					// finger movement.
-					h = horozontalSpeed * pressed.deltaPosition.x ;
+					h = horizontalSpeed * pressed.deltaPosition.x ;
 					transform.Rotate(0, -h, 0) ;
 					if (!audio.isPlaying) audio.Play () ;
 				}

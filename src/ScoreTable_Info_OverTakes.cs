@@ -23,9 +23,9 @@ public class ScoreTable_Info_OverTakes : MonoBehaviour {
 		GUI.depth = depth; 
 		GUI.skin = guiSkin; 
 		
-		float factorY = Screen.width / native_width  ;
-        float factorX = Screen.height / native_height ;
-        GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (factorY, factorX, 1)); 
+		float factorX = Screen.width / native_width  ;
+        float factorY = Screen.height / native_height ;
+        GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3 (factorX, factorY, 1)); 
 				
 		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeLeft  || Screen.orientation == ScreenOrientation.LandscapeRight){
 			// Clicking the label forwards "Button" to any handler on this object; none is

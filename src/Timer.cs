@@ -75,7 +75,7 @@ public class Timer : MonoBehaviour
         float ry = UnityEngine.Screen.height / native_height;
         GUI.matrix = UnityEngine.Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
         // A width of 800 or either landscape orientation selects the landscape rectangle.
-        if (UnityEngine.Screen.width == 800 || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeLeft)
+        if (UnityEngine.Screen.width == 800 || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeLeft)
         {
             if (GUI.Button(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), text, style_1))
             SendMessage("Button", SendMessageOptions.DontRequireReceiver);

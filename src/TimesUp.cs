@@ -62,7 +62,7 @@ public class TimesUp : MonoBehaviour
         float ry = UnityEngine.Screen.height / native_height;
         GUI.matrix = UnityEngine.Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
         // Only the landscape rectangle is animated; the portrait box stays where it is set.
-        if (UnityEngine.Screen.width == 800 || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeLeft)
+        if (UnityEngine.Screen.width == 800 || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeRight || UnityEngine.Screen.orientation == ScreenOrientation.LandscapeLeft)
         GUI.Box(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), text, style_1);
         else
         GUI.Box(new Rect(xPositionPortrait, yPositionPortrait, xSizePortrait, ySizePortrait), text, style_1);

@@ -52,7 +52,7 @@ public class Weapon : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 
 		// An 800-pixel-wide screen counts as landscape whatever the orientation.
-		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeRight || Screen.orientation == ScreenOrientation.LandscapeRight || Screen.orientation == ScreenOrientation.LandscapeLeft)
+		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeRight || Screen.orientation == ScreenOrientation.LandscapeLeft)
         {
 			// RepeatButton is true on every frame it is held. canShoot limits firing to one
 			// projectile per 0.1 s.
@@ -78,9 +78,9 @@ public class Weapon : MonoBehaviour
         	}
 	    	canShoot = false;
 
-            GameObject crashFX = (GameObject)(Instantiate(projectile));
-            crashFX.transform.position = transform.position;
-            crashFX.transform.rotation = transform.rotation;
+            GameObject bullet = (GameObject)(Instantiate(projectile));
+            bullet.transform.position = transform.position;
+            bullet.transform.rotation = transform.rotation;
 
         	// DontRequireReceiver lets this send pass silently when nothing handles Shoot.
         	player_Object.SendMessage("Shoot",SendMessageOptions.DontRequireReceiver);
