@@ -34,13 +34,13 @@ public class Coins_Emitter : MonoBehaviour
 			// exceed money.Length.
 			GameObject clone = (GameObject)(Instantiate(money[UnityEngine.Random.Range(0, moneyQTY)]));
 			 // The coin takes the emitter's x and z but keeps the prefab's own y.
-			Vector3 ObjectPositionRecord = clone.transform.position;
-			ObjectPositionRecord.x = transform.position.x;
-			clone.transform.position = ObjectPositionRecord;
+			Vector3 position = clone.transform.position;
+			position.x = transform.position.x;
+			clone.transform.position = position;
 
-			Vector3 ObjectPositionRecord2 = clone.transform.position;
-			ObjectPositionRecord2.z = transform.position.z;
-			clone.transform.position = ObjectPositionRecord2;
+			position = clone.transform.position;
+			position.z = transform.position.z;
+			clone.transform.position = position;
 		
 		// The integer Range excludes IntervalB, so the defaults 1 and 2 always wait exactly 1 s.
 		yield return new WaitForSeconds(UnityEngine.Random.Range(IntervalA, IntervalB));

@@ -57,7 +57,7 @@ public class Player_Handle : MonoBehaviour
 		// 1..player.Length.
 		GameObject player_obj = (GameObject)(Instantiate(player[Controller.Player - 1]));
 		player_obj.transform.parent = base.transform;
-		player_obj.gameObject.name = "Player_Object";
+		player_obj.name = "Player_Object";
 		// This lookup relies on the rename just above. Weapon also looks for this name.
 		player_Object = GameObject.Find("Player_Object");
 
